@@ -1,0 +1,6 @@
+public enum GameMode
+{
+    STAGE,
+    CLASSIC,
+    CHANGELLE
+}
