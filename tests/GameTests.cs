@@ -8,11 +8,11 @@ using UnityEngine.UI;
 using Xunit;
 
 // One class, so tests run one at a time, each from an empty scene and saved data, the main menu open.
-public class Jobs
+public class GameTests
 {
     StringWriter output = new StringWriter();
 
-    public Jobs()
+    public GameTests()
     {
         foreach (var g in Host.Scene.ToArray()) UnityEngine.Object.Destroy(g);
         SoundTheme.I = null;
